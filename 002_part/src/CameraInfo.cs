@@ -1,0 +1,16 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// Holds values only; this component has no behaviour of its own.
+/// </summary>
+[System.Serializable]
+[AddComponentMenu ("Image Effects/Camera Info")]
+[RequireComponent (typeof(Camera))]
+[ExecuteInEditMode]
+public class CameraInfo : MonoBehaviour  {
+	public DepthTextureMode currentDepthMode = DepthTextureMode.None;
+	public RenderingPath currentRenderPath;
+	public int recognizedPostFxCount = 0;
+}

@@ -1,0 +1,91 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+[System.Serializable]
+public class ScreenshotTakerPro : MonoBehaviour {
+
+public void Update () {
+// "p" copies the current screen at screen size; "o" renders each camera offscreen at 4444 by 2500.
+if(Input.GetKeyDown("p")||Input.GetKeyDown("o"))
+{
+bool getSS = Input.GetKeyDown("o");
+
+int ht=4444;
+int wt=2500;
+
+if(!getSS)
+{
+ht=Screen.width;
+wt=Screen.height;
+}
+
+
+Camera[] cameras;
+
+cameras = FindObjectsOfType(typeof(Camera)) as Camera[];
+
+int gCounter=1;
+
+List<Camera> ar = new List<Camera>(cameras);
+// Reverses the list: [A,B,C] becomes [C,B,A], so gCounter numbers cameras in reverse of the found
+// order.
+for(int i=0;i<ar.Count;i++) {
+    Camera v = ar[i];
+    ar.Insert(0, v);
+    ar.RemoveAt(i+1);
+}
+cameras = ar.ToArray();
+
+foreach(Camera gg in cameras)
+{
+RenderTexture temp_rt = null;
+     if(getSS)
+     {
+     	temp_rt = new RenderTexture
+		(ht, wt, 24
+		, RenderTextureFormat.RGB565);
+
+		gg.targetTexture=temp_rt;
+		gg.Render();
+     }
+
+Texture2D temp_tex=null;
+temp_tex=new Texture2D(ht,wt,TextureFormat.RGB24,false);
+if(getSS)
+RenderTexture.active = temp_rt;
+// In "p" mode no camera is rendered here, so every file copies whatever target is currently
+// active.
+temp_tex.ReadPixels(new Rect(0,0,ht,wt),0,0,false);
+if(getSS)
+RenderTexture.active = null;
+
+
+
+
+gg.targetTexture=null;
+if(getSS)
+Destroy(temp_rt);
+
+
+
+byte[] data = temp_tex.EncodeToPNG();
+// Editor builds save under the data folder; players save one level above it. gCounter keeps
+// same-second files distinct.
+if(Application.platform==RuntimePlatform.OSXEditor||Application.platform==RuntimePlatform.WindowsEditor)
+System.IO.File.WriteAllBytes(Application.dataPath + "/screenshots/screen" + (System.DateTime.Now.ToString("dd-MM-yyyy_HH-mm-ss")) + " "+gCounter+".png", data);
+else
+System.IO.File.WriteAllBytes(Application.dataPath + "/../screenshots/screen" + (System.DateTime.Now.ToString("dd-MM-yyyy_HH-mm-ss")) + " "+gCounter+".png", data);
+
+
+
+
+gCounter++;
+DestroyImmediate(temp_tex);
+}
+}
+
+
+}
+
+
+}
