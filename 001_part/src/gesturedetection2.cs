@@ -211,8 +211,7 @@ public class gesturedetection2 : MonoBehaviour
     }
 
     /// <summary>
-    /// This method holds the distance thresholds, and Unity never calls it by itself. If nothing
-    /// else calls it, minSwipeDistance keeps its inspector value.
+    /// This method holds the distance thresholds; Unity calls it once, just before Start.
     /// </summary>
     public virtual void Main()
     {

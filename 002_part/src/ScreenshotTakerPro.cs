@@ -20,23 +20,23 @@ wt=Screen.height;
 }
 
 
-Camera[] cameras;
+UnityEngine.Camera[] cameras;
 
-cameras = FindObjectsOfType(typeof(Camera)) as Camera[];
+cameras = FindObjectsOfType(typeof(UnityEngine.Camera)) as UnityEngine.Camera[];
 
 int gCounter=1;
 
-List<Camera> ar = new List<Camera>(cameras);
+List<UnityEngine.Camera> ar = new List<UnityEngine.Camera>(cameras);
 // Reverses the list: [A,B,C] becomes [C,B,A], so gCounter numbers cameras in reverse of the found
 // order.
 for(int i=0;i<ar.Count;i++) {
-    Camera v = ar[i];
+    UnityEngine.Camera v = ar[i];
     ar.Insert(0, v);
     ar.RemoveAt(i+1);
 }
 cameras = ar.ToArray();
 
-foreach(Camera gg in cameras)
+foreach(UnityEngine.Camera gg in cameras)
 {
 RenderTexture temp_rt = null;
      if(getSS)

@@ -60,7 +60,7 @@ public IEnumerator i () {
 		// npos 97, and "thok" not playing.
 		if(Input.touchCount==1 && n>0 && !start.water)
 		{
-		ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+		ray = UnityEngine.Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 	if(Physics.Raycast(ray,out hit))
 	if(hit.transform.name=="grenade")
       if (Input.GetTouch(0).phase == TouchPhase.Began)
