@@ -14,9 +14,9 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		if (args.FirstOrDefault() == "demo")
-			demo = Demo();
+			Demo();
 		else
-			game = Game();
+			Game();
 		string line;
 		while (!Host.quit && (line = Console.ReadLine()) != null)
 		{
@@ -115,7 +115,7 @@ public static class Program
 		var c = Make("camera", null, 0, 3, -10).AddComponent<Camera>();
 		c.selectTargetObject = dino.transform;
 		c.selectAnimatedObject = Clips(dino, "Allosaurus_Idle");
-		return c;
+		return demo = c;
 	}
 
 	public static start Game()
@@ -131,7 +131,7 @@ public static class Program
 		var smoker = smoke.AddComponent<TimedObjectDestructor>();
 		smoker.timeOut = 2;
 		smoker.detachChildren = true;
-		Make("ember", smoke);
+		Make("ember", smoke).AddComponent<ParticleSystem>();
 		var fire = Make("fire", prefabs);
 		fire.AddComponent<ThisDestroy>();
 		fire.AddComponent<ParticleSystem>().startSpeed = 30;
@@ -295,6 +295,6 @@ public static class Program
 		Clips(c.dd.gameObject);
 		c.d1 = Make("d1", c.gameObject, 0, 9, 40).transform;
 		c.d2 = Make("d2", c.gameObject, 1, 9, 40).transform;
-		return s;
+		return game = s;
 	}
 }

@@ -439,7 +439,7 @@ public class GameTests
 		Assert.Equal(1, Count("destroyed fire(Clone) (0.0, 0.0, 500.0)"));
 		Do("wait 1");
 		Assert.Equal(1, Count("destroyed smoke(Clone) (0.0, 0.0, 500.0)"));
-		Assert.Equal(0, Count("destroyed ember"));
+		Assert.Contains(All<ParticleSystem>(), p => p.name == "ember");
 		var b = Find<killb>();
 		b.e = new GameObject("bridge piece");
 		b.transform.position = s.transform.position + new Vector3(0, 1, 0.5f);
