@@ -12,7 +12,7 @@ namespace UnityEngine
 	public class AnimationState
 	{
 		public float speed = 1;
-		public float length = 1;
+		internal float length = 1;
 		public WrapMode wrapMode;
 	}
 

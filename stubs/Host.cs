@@ -65,13 +65,13 @@ namespace UnityEngine
 		// The clip that an Animation started last.
 		public static string Clip(Animation a) => a.current;
 
-		internal static IEnumerable<Collider> Colliders() =>
+		internal static List<Collider> Colliders() =>
 			scene.Where(g => g.live).SelectMany(g => g.parts.OfType<Collider>()).Where(c => c.enabled).ToList();
 
 		// Each object's scripts hear of a box that starts to overlap one of its own.
 		static void Triggers()
 		{
-			var boxes = Colliders().ToList();
+			var boxes = Colliders();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
