@@ -34,12 +34,12 @@ public class gesturedetection2 : MonoBehaviour
             // Lane index goes up by one on a right swipe and down on a left. The Update guards
             // allow a right move only while p <= 0 and a left move only while p >= 0, so p stays
             // in -1..1 (three lanes).
-            StartCoroutine_Auto(jumpObject(transform, transform.position, new Vector3(transform.position.x + 3.5f, transform.position.y, transform.position.z + Time.deltaTime * start.speed), 0.1f));
+            StartCoroutine_Auto(jumpObject(transform, transform.position, new Vector3(p * 3.5f, transform.position.y, transform.position.z + Time.deltaTime * start.speed), 0.1f));
         }
         else
         {
             p--;
-            StartCoroutine_Auto(jumpObject(transform, transform.position, new Vector3(transform.position.x - 3.5f, transform.position.y, transform.position.z + Time.deltaTime * start.speed), 0.1f));
+            StartCoroutine_Auto(jumpObject(transform, transform.position, new Vector3(p * 3.5f, transform.position.y, transform.position.z + Time.deltaTime * start.speed), 0.1f));
         }
     }
 
@@ -193,7 +193,7 @@ public class gesturedetection2 : MonoBehaviour
                         {
                             if (!(rate <= minSwipeDistance))
                             {
-                                if (!(Mathf.Sign(touch.position.x - startPos.x) <= 0))
+                                if (!(touch.position.x - startPos.x <= 0))
                                 {
                                     if (!moving)
                                     {

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 [System.Serializable]
 [AddComponentMenu ("Image Effects/Camera Info")]
-[RequireComponent (typeof(Camera))]
+[RequireComponent (typeof(UnityEngine.Camera))]
 [ExecuteInEditMode]
 public class CameraInfo : MonoBehaviour  {
 	public DepthTextureMode currentDepthMode = DepthTextureMode.None;

@@ -122,10 +122,10 @@ bool mz=true;
                 if(grenade.n<7)
                     r=(Transform)Instantiate(o17,new Vector3 (x, this.transform.position.y, rgap), Quaternion.Euler(0,0,0));
                 else
-                    ono=ono-1;//if grenade is not instantiated, number of obstacles on the track decreases
+                    rno=rno-1;//if grenade is not instantiated, number of obstacles on the track decreases
             }
             else if(rp<235)r=(Transform)Instantiate(o21,new Vector3(x, this.transform.position.y,rgap+5),Quaternion.Euler(0,0,0));
-            // Counted even when the grenade was skipped, so the right lane gets no second try.
+            // Cancels the decrease of a skipped grenade, so the right lane tries again next frame.
             rno=rno+1;//right track count increases
         }
         
@@ -156,7 +156,7 @@ bool mz=true;
                 if(grenade.n<7)
                     r=(Transform)Instantiate(o17,new Vector3 (x, this.transform.position.y, rgap), Quaternion.Euler(0,0,0));
                 else
-                    ono=ono-1;//if grenade is not instantiated, number of obstacles on the track decreases
+                    lno=lno-1;//if grenade is not instantiated, number of obstacles on the track decreases
 
             }
             else if(rp<235)r=(Transform)Instantiate(o20,new Vector3(x, this.transform.position.y,rgap+5),Quaternion.Euler(0,0,0));
