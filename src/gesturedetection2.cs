@@ -26,9 +26,9 @@ public class gesturedetection2 : MonoBehaviour
         maxSwipeTime = 20000;
     }
 
-    public virtual void updateSwipe(object right)
+    public virtual void updateSwipe(bool right)
     {
-        if (global::Boo.Lang.Runtime.RuntimeServices.ToBool(right))
+        if (right)
         {
             p++;
             // Lane index goes up by one on a right swipe and down on a left. The Update guards
@@ -181,7 +181,7 @@ public class gesturedetection2 : MonoBehaviour
                                     if (!moving)
                                     {
                                         moving = true;
-                                        updateSwipe((object)(false));
+                                        updateSwipe(false);
                                     }
                                 }
                             }
@@ -198,7 +198,7 @@ public class gesturedetection2 : MonoBehaviour
                                     if (!moving)
                                     {
                                         moving = true;
-                                        updateSwipe((object)(true));
+                                        updateSwipe(true);
                                     }
                                 }
                             }

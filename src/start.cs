@@ -134,8 +134,8 @@ public class start : MonoBehaviour
             }
             transform.Translate(Vector3.forward * Time.deltaTime * speed);
             // The score is simply the distance travelled along z, cut to an integer.
-            score.text = "score : " + global::UnityScript.Lang.UnityBuiltins.parseInt(transform.position.z);
-            hs = global::UnityScript.Lang.UnityBuiltins.parseInt(transform.position.z);
+            score.text = "score : " + (int)transform.position.z;
+            hs = (int)transform.position.z;
         }
         int num;
         Touch touch;
