@@ -25,7 +25,7 @@ public class TimedObjectDestructor : MonoBehaviour
             // Children are detached first so they survive when this object is destroyed.
             transform.DetachChildren();
         }
-        global::UnityEngine.Object.DestroyObject(gameObject);
+        DestroyObject(gameObject);
     }
 
     public virtual void Main()

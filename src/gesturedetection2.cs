@@ -50,9 +50,9 @@ public class gesturedetection2 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator jumpObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
     {
-        float i = (float)0;
-        float rate = (float)1.0 / time;
-        while (i < (float)1.0)
+        float i = 0;
+        float rate = 1.0f / time;
+        while (i < 1.0f)
         {
             i = i + Time.deltaTime * rate;
             thisTransform.position = Vector3.Lerp(startPos, endPos, i);
@@ -62,8 +62,8 @@ public class gesturedetection2 : MonoBehaviour
 
     public virtual void Start()
     {
-        comfortZoneVerticalSwipe = (float)50;
-        comfortZoneHorizontalSwipe = (float)250;
+        comfortZoneVerticalSwipe = 50;
+        comfortZoneHorizontalSwipe = 250;
     }
 
     public virtual void Update()
@@ -118,7 +118,7 @@ public class gesturedetection2 : MonoBehaviour
                                             {
                                                 moving = true;
                                                 this.audio.PlayOneShot(j);
-                                                eric.transform.animation["jump"].speed = (float)0.7;
+                                                eric.transform.animation["jump"].speed = 0.7f;
                                                 eric.animation.CrossFade("jump");
                                                 // The run clip is queued to play after the jump, so
                                                 // the hero goes back to running without another
@@ -150,7 +150,7 @@ public class gesturedetection2 : MonoBehaviour
                                                 this.audio.PlayOneShot(s);
                                                 // Range(0, 10) returns 0..9, so "attack 4" has a 6
                                                 // in 10 chance and "attack 5" a 4 in 10 chance.
-                                                if (global::UnityEngine.Random.Range(0, 10) < 6)
+                                                if (Random.Range(0, 10) < 6)
                                                 {
                                                     eric.animation.CrossFade("attack 4");
                                                 }
@@ -215,8 +215,8 @@ public class gesturedetection2 : MonoBehaviour
     /// </summary>
     public virtual void Main()
     {
-        minSwipeDist = (float)50;
-        minSwipeTime = (float)0;
-        minSwipeDistance = (float)50;
+        minSwipeDist = 50;
+        minSwipeTime = 0;
+        minSwipeDistance = 50;
     }
 }

@@ -26,21 +26,20 @@ public IEnumerator i () {
 }
 
 	public void Update () {
-	bool t1=true;
 	// Position 0 restores three grenades and blanks the count.
 	if(start.pos==0)
 	{
 	once=true;
 
 	c=1;
-	t.text=""+"";
+	t.text="";
 	n=3;
 	}
 	// once tracks the water state so hiding and showing happen only on a change.
-	if(start.water==t1 && once==true)
+	if(start.water && once==true)
 	{
 	this.transform.renderer.enabled=false;
-	 t.text=""+"";
+	 t.text="";
 	 once=false;
 	}
 	if(!start.water && !once)

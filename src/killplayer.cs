@@ -103,7 +103,7 @@ public class killplayer : MonoBehaviour
 			if(eric.transform.animation.IsPlaying("attack 4") || eric.transform.animation.IsPlaying("attack 5") )
 		{
 				audio.PlayOneShot(dd);
-			Transform tmp =(Transform) Instantiate(m,new Vector3(transform.position.x,transform.position.y,transform.position.z+3),Quaternion.Euler(0,0,0));
+			Instantiate(m,new Vector3(transform.position.x,transform.position.y,transform.position.z+3),Quaternion.Euler(0,0,0));
 			// Same lane rule as killob, so counters stay matched when an attacker is removed
 			// early.
 			if(o.transform.position.x == 3.5f)

@@ -71,7 +71,6 @@ public void Update () {
 /*the track infinitely regenerates and positions of prefabs are randomised 
  using their x, y, z coordinates as well as rotational coordinates
 */
-bool mz=true;
     // Pos 0 and 2 both reset the counters, so spawning restarts from gap 150 each time play
     // returns to pos 1.
     if (start.pos==0){//for normal runtrack
@@ -212,7 +211,7 @@ bool mz=true;
         }
         
     // instantiating obstacles on water track
-        if (start.water==mz){//if water track has been activated
+        if (start.water){//if water track has been activated
             
             // once makes this reset run only on the first frame of a water stretch; it is cleared
             // when start.water turns false, so the next activation resets again.
@@ -234,7 +233,7 @@ bool mz=true;
             if (once==true) once=false;
         }
         
-        if (start.water==mz){//if water track is activated
+        if (start.water){//if water track is activated
         // The water counters are separate from the land ones, and wn only grows from middle-lane
         // spawns, so the side lanes still get one spawn each even once wn reaches 2.
         if(gesturedetection2.p==1 && wr<1 && wn<10 ){//right track

@@ -48,9 +48,9 @@ public class start : MonoBehaviour
 
     public virtual IEnumerator jumpObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
     {
-        float i = (float)0;
-        float rate = (float)1.0 / time;
-        while (i < (float)1.0)
+        float i = 0;
+        float rate = 1.0f / time;
+        while (i < 1.0f)
         {
             i = i + Time.deltaTime * rate;
             thisTransform.position = Vector3.Lerp(startPos, endPos, i);
@@ -62,7 +62,7 @@ public class start : MonoBehaviour
     {
         // After the intro plays, dino and copter are hidden, but only if the menu has been left by
         // then.
-        yield return new WaitForSeconds((float)3);
+        yield return new WaitForSeconds(3);
         if (pos != 0)
         {
             dino.active = false;
@@ -88,9 +88,9 @@ public class start : MonoBehaviour
             {
                 // Taps in the top third of the screen open the store page. Taps anywhere lower
                 // start a run.
-                if (!(temp.position.y <= global::UnityEngine.Screen.height * 2 / 3))
+                if (!(temp.position.y <= Screen.height * 2 / 3))
                 {
-                    global::UnityEngine.Application.OpenURL("market://details?id=com.example.runner");
+                    Application.OpenURL("market://details?id=com.example.runner");
                 }
                 else
                 {
@@ -109,10 +109,10 @@ public class start : MonoBehaviour
         {
             if (npos == 1)
             {
-                soldier.transform.localPosition = new Vector3((float)0, (float)0, (float)0);
-                soldier.transform.localRotation = Quaternion.Euler((float)0, (float)0, (float)0);
-                eric.transform.localPosition = new Vector3((float)0, (float)0, (float)0);
-                eric.transform.localRotation = Quaternion.Euler((float)0, (float)0, (float)0);
+                soldier.transform.localPosition = new Vector3(0, 0, 0);
+                soldier.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                eric.transform.localPosition = new Vector3(0, 0, 0);
+                eric.transform.localRotation = Quaternion.Euler(0, 0, 0);
                 eric.transform.animation.CrossFade("run B");
                 tap.active = false;
                 highscore.active = false;
@@ -153,7 +153,7 @@ public class start : MonoBehaviour
                 copter.active = true;
                 // Range(0, 30) returns 0..29, which gives each of the three skyboxes a
                 // one-in-three chance.
-                num = global::UnityEngine.Random.Range(0, 30);
+                num = Random.Range(0, 30);
                 if (num < 10)
                 {
                     RenderSettings.skybox = mat1;
@@ -173,15 +173,15 @@ public class start : MonoBehaviour
                 c = 0;
                 coinno = 0;
                 npos = 100;
-                soldier.transform.localPosition = new Vector3((float)0, (float)0, (float)0);
-                soldier.transform.localRotation = Quaternion.Euler((float)0, (float)0, (float)0);
-                eric.transform.localPosition = new Vector3((float)0, (float)0, (float)0);
-                eric.transform.localRotation = Quaternion.Euler((float)0, (float)0, (float)0);
+                soldier.transform.localPosition = new Vector3(0, 0, 0);
+                soldier.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                eric.transform.localPosition = new Vector3(0, 0, 0);
+                eric.transform.localRotation = Quaternion.Euler(0, 0, 0);
                 eric.transform.animation.CrossFade("idle");
                 // The runner is placed back at z = 65 for the next run, and the speed is reset to
                 // 12 just below.
-                transform.position = new Vector3((float)0, (float)0, (float)65);
-                transform.rotation = Quaternion.Euler((float)0, (float)0, (float)0);
+                transform.position = new Vector3(0, 0, 65);
+                transform.rotation = Quaternion.Euler(0, 0, 0);
                 cam.transform.animation.Play("start");
                 highscore.text = "HighScore : " + PlayerPrefs.GetInt("Ghs", 0);
                 tcoin.text = "Total Coin : " + PlayerPrefs.GetInt("tc", 0);
