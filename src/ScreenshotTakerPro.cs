@@ -10,13 +10,13 @@ if(Input.GetKeyDown("p")||Input.GetKeyDown("o"))
 {
 bool getSS = Input.GetKeyDown("o");
 
-int ht=4444;
-int wt=2500;
+int resWidth=4444;
+int resHeight=2500;
 
 if(!getSS)
 {
-ht=Screen.width;
-wt=Screen.height;
+resWidth=Screen.width;
+resHeight=Screen.height;
 }
 
 
@@ -36,33 +36,33 @@ for(int i=0;i<ar.Count;i++) {
 }
 cameras = ar.ToArray();
 
-foreach(UnityEngine.Camera gg in cameras)
+foreach(UnityEngine.Camera cam in cameras)
 {
 RenderTexture temp_rt = null;
      if(getSS)
      {
      	temp_rt = new RenderTexture
-		(ht, wt, 24
+		(resWidth, resHeight, 24
 		, RenderTextureFormat.RGB565);
 
-		gg.targetTexture=temp_rt;
-		gg.Render();
+		cam.targetTexture=temp_rt;
+		cam.Render();
      }
 
 Texture2D temp_tex=null;
-temp_tex=new Texture2D(ht,wt,TextureFormat.RGB24,false);
+temp_tex=new Texture2D(resWidth,resHeight,TextureFormat.RGB24,false);
 if(getSS)
 RenderTexture.active = temp_rt;
 // In "p" mode no camera is rendered here, so every file copies whatever target is currently
 // active.
-temp_tex.ReadPixels(new Rect(0,0,ht,wt),0,0,false);
+temp_tex.ReadPixels(new Rect(0,0,resWidth,resHeight),0,0,false);
 if(getSS)
 RenderTexture.active = null;
 
 
 
 
-gg.targetTexture=null;
+cam.targetTexture=null;
 if(getSS)
 Destroy(temp_rt);
 

@@ -22,7 +22,7 @@ public class cutscene : MonoBehaviour {
 /// Timeline: 2.8 s camera and pott blasts, 3 s dinosaur jump, 1 s copter blast, 1 s removal, 0.5 s
 /// final shot.
 /// </summary>
-public IEnumerator b () {
+public IEnumerator timeline () {
 	yield return new WaitForSeconds(2.8f);
 	// Parenting to plane makes d1 and d2 follow its animation.
 	d1.parent=plane;
@@ -64,7 +64,7 @@ public void Start () {
 		{
 			copter.animation.Play("copter");
 			plane.animation.Play("plane");
-			StartCoroutine(b());
+			StartCoroutine(timeline());
 			p=2;
 		}
 	}

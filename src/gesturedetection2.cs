@@ -92,7 +92,7 @@ public class gesturedetection2 : MonoBehaviour
 
                 case TouchPhase.Moved:
                 {
-                    float rate = (touch.position - startPos).magnitude;
+                    float swipeDistance = (touch.position - startPos).magnitude;
                     // water is true on the menu and end screens, so no jump or attack fires there.
                     if (!start.water)
                     {
@@ -101,7 +101,7 @@ public class gesturedetection2 : MonoBehaviour
                         // could trigger both a jump and a lane change.
                         if (!(Mathf.Abs(touch.position.x - startPos.x) >= comfortZoneVerticalSwipe))
                         {
-                            if (!(rate <= minSwipeDistance))
+                            if (!(swipeDistance <= minSwipeDistance))
                             {
                                 // An upward swipe means positive y, since touch coordinates grow
                                 // upward from the bottom of the screen.
@@ -135,7 +135,7 @@ public class gesturedetection2 : MonoBehaviour
                     {
                         if (!(Mathf.Abs(touch.position.x - startPos.x) >= comfortZoneVerticalSwipe))
                         {
-                            if (!(rate <= minSwipeDistance))
+                            if (!(swipeDistance <= minSwipeDistance))
                             {
                                 // A downward swipe means negative y and triggers an attack.
                                 if (!(Mathf.Sign(touch.position.y - startPos.y) >= 0))
@@ -172,7 +172,7 @@ public class gesturedetection2 : MonoBehaviour
                         // looser than the vertical test.
                         if (!(Mathf.Abs(touch.position.y - startPos.y) >= comfortZoneHorizontalSwipe))
                         {
-                            if (!(rate <= minSwipeDistance))
+                            if (!(swipeDistance <= minSwipeDistance))
                             {
                                 // A leftward swipe (negative x) is only allowed when the hero is
                                 // not already in the leftmost lane (p >= 0).
@@ -191,7 +191,7 @@ public class gesturedetection2 : MonoBehaviour
                     {
                         if (!(Mathf.Abs(touch.position.y - startPos.y) >= comfortZoneHorizontalSwipe))
                         {
-                            if (!(rate <= minSwipeDistance))
+                            if (!(swipeDistance <= minSwipeDistance))
                             {
                                 if (!(touch.position.x - startPos.x <= 0))
                                 {

@@ -14,7 +14,7 @@ public static int n=3;
 public TextMesh t;
 public bool once;
 
-public IEnumerator i () {
+public IEnumerator fire () {
 	// After 0.3 s, spawns e two units above and one ahead of eric.
 	yield return new WaitForSeconds(0.3f);
 	Transform r=Instantiate(	e,
@@ -67,7 +67,7 @@ public IEnumerator i () {
      if(!eric.transform.animation.IsPlaying("thok")){
      	n=n-1;
       t.text=""+n;
-      StartCoroutine(i());
+      StartCoroutine(fire());
     	eric.transform.animation.CrossFade("gun fire");
    	 eric.transform.animation.CrossFadeQueued("run B");
 

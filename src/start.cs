@@ -58,7 +58,7 @@ public class start : MonoBehaviour
         }
     }
 
-    public virtual IEnumerator k()
+    public virtual IEnumerator hideDinoAndCopter()
     {
         // After the intro plays, dino and copter are hidden, but only if the menu has been left by
         // then.
@@ -98,7 +98,7 @@ public class start : MonoBehaviour
                     dino.active = true;
                     dino.animation.Play("Allosaurus_Jump");
                     dino.animation.CrossFadeQueued("Allosaurus_Run");
-                    StartCoroutine_Auto(k());
+                    StartCoroutine_Auto(hideDinoAndCopter());
                     cam.transform.animation.Play("rot");
                     npos = 1;
                     pos = 1;
