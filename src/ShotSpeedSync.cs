@@ -28,8 +28,4 @@ public class ShotSpeedSync : MonoBehaviour
 		particleSystem.startSpeed = myValue;
 		
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

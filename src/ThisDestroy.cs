@@ -15,8 +15,4 @@ public class ThisDestroy : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

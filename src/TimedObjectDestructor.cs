@@ -27,8 +27,4 @@ public class TimedObjectDestructor : MonoBehaviour
         }
         DestroyObject(gameObject);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -21,8 +21,4 @@ public class backButton : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

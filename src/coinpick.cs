@@ -29,8 +29,4 @@ public class coinpick : MonoBehaviour
 			transform.collider.enabled=false;
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -17,8 +17,4 @@ public class coinrotation : MonoBehaviour
 		if(transform.position.z>0)
 			transform.Rotate(0,rotSpeed*Time.deltaTime,0);
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -37,8 +37,4 @@ public class fps : MonoBehaviour
 		// Rewritten every frame but changes once per window; shows 0 until the first window ends.
 		az.text = "" + (int)m_lastFramerate;
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

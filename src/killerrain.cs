@@ -43,8 +43,4 @@ public class killerrain : MonoBehaviour
 			Destroy (gameObject);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -24,8 +24,4 @@ public class killob : MonoBehaviour
 			Destroy(this.gameObject);
 			}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -209,8 +209,4 @@ public class killplayer : MonoBehaviour
 	}
 	
 	
-	
-	public virtual void Main()
-	{
-	}
 }

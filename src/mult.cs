@@ -60,8 +60,4 @@ public class mult : MonoBehaviour
 			
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -42,10 +42,6 @@ public class start : MonoBehaviour
     [System.NonSerialized]
     public static bool water;
 
-    public start()
-    {
-    }
-
     public virtual IEnumerator jumpObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
     {
         float i = 0;
@@ -230,9 +226,5 @@ public class start : MonoBehaviour
                 }
             }
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }
