@@ -401,7 +401,7 @@ public class GameTests
 		foreach (var old in Directory.GetFiles("screenshots"))
 			File.Delete(old);
 		Do("tap 240 400", "key p");
-		Assert.Equal((480, 800), Size(Directory.GetFiles("screenshots").Single()));
+		Assert.Equal((Screen.width, Screen.height), Size(Directory.GetFiles("screenshots").Single()));
 		File.Delete(Directory.GetFiles("screenshots").Single());
 		Do("key o");
 		Assert.Equal((4444, 2500), Size(Directory.GetFiles("screenshots").Single()));
